@@ -30,7 +30,7 @@ public class CannonBulletCollision : MonoBehaviour {
         if (other.gameObject.tag == "Box")
         {
 
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);  
             Destroy(clone.gameObject, timeOut);
@@ -44,7 +44,7 @@ public class CannonBulletCollision : MonoBehaviour {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.machineGunDestroyedCount++;
 
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             
 
@@ -64,7 +64,7 @@ public class CannonBulletCollision : MonoBehaviour {
         {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.machineGunDestroyedCount++;
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
             Vector3 machineGun = GameObject.FindGameObjectWithTag("MachBox2").transform.position;
@@ -80,7 +80,7 @@ public class CannonBulletCollision : MonoBehaviour {
         {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.machineGunDestroyedCount++;
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
             Vector3 machineGun = GameObject.FindGameObjectWithTag("MachBox3").transform.position;
@@ -96,7 +96,7 @@ public class CannonBulletCollision : MonoBehaviour {
         {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.machineGunDestroyedCount++;
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
             Vector3 machineGun = GameObject.FindGameObjectWithTag("MachBox4").transform.position;
@@ -113,7 +113,7 @@ public class CannonBulletCollision : MonoBehaviour {
         {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.machineGunDestroyedCount++;
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
             Vector3 machineGun = GameObject.FindGameObjectWithTag("MachBox5").transform.position;
@@ -135,7 +135,7 @@ public class CannonBulletCollision : MonoBehaviour {
             GameControllerScript.oilTankerDestroyedCount++;
             Vector3 pickUpPos = new Vector3(8.932901f, -2.003779f, 66.17589f);
             Destroy(other.gameObject);
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             clone = Instantiate(dieEffectsPrefab, pickUpPos, Quaternion.Euler(0, 0, 0));
             Destroy(clone.gameObject, timeOut);
@@ -151,7 +151,7 @@ public class CannonBulletCollision : MonoBehaviour {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.oilTankerDestroyedCount++;
             Vector3 pickUpPos = new Vector3(8.932901f, -2.003779f, 66.17589f);
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
             clone = Instantiate(dieEffectsPrefab, pickUpPos, Quaternion.Euler(0, 0, 0));
@@ -166,7 +166,7 @@ public class CannonBulletCollision : MonoBehaviour {
             //pick up pipe line
         if (other.collider.gameObject.tag == "PickUprDestroy")
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
 
 
@@ -180,7 +180,7 @@ public class CannonBulletCollision : MonoBehaviour {
         // WALL
         if (other.collider.gameObject.tag == "Wall")
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -190,7 +190,7 @@ public class CannonBulletCollision : MonoBehaviour {
         if (other.collider.gameObject.tag == "Container")
         {
 
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -200,7 +200,7 @@ public class CannonBulletCollision : MonoBehaviour {
 
         if (other.collider.gameObject.tag == "House2")
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -210,7 +210,7 @@ public class CannonBulletCollision : MonoBehaviour {
         if (other.collider.gameObject.tag == "Tire")
         {
 
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -218,7 +218,7 @@ public class CannonBulletCollision : MonoBehaviour {
         }
         if (other.collider.gameObject.tag == "Barrel")
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -227,7 +227,7 @@ public class CannonBulletCollision : MonoBehaviour {
 
         if (other.collider.gameObject.tag == "Tree")
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
             clone = Instantiate(smallExplosion, transform.position, transform.rotation);
             Destroy(clone.gameObject, timeOut);
@@ -376,7 +376,7 @@ public class CannonBulletCollision : MonoBehaviour {
                 GameControllerScript.xpPoint += 5; 
 
                 GameControllerScript.tankDestroyedCount++;
-                if(MainMenuUI.isSoundOff != true)
+                if(Menu.isSoundOff != true)
                 PlayExplosionSound();
                 Destroy(other.gameObject);
                 clone = Instantiate(dieEffectsPrefab, transform.position, transform.rotation);
@@ -405,7 +405,7 @@ public class CannonBulletCollision : MonoBehaviour {
         string status = PlayerPrefs.GetString("Sound Status");
         if (status == "False" || status == string.Empty)
         {
-            if(MainMenuUI.isSoundOff != true)
+            if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);
         }
 

@@ -29,7 +29,7 @@ public class HeliSoldierAI:MonoBehaviour {
 	public GameObject rocketPostion;
 	public Transform posGo;
 	
-	public RocketSoldierAI AIScriptInvoke;
+	public ParachuteRocketSoldierAI AIScriptInvoke;
 	
 	
     public virtual void  Start() {

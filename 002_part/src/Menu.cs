@@ -25,6 +25,11 @@ public class Menu : MonoBehaviour
 
     public bool LoadAds;
 
+    /// <summary>
+    /// True while "Sound Status" is "False"; kept in step wherever this menu writes that key.
+    /// </summary>
+    public static bool isSoundOff;
+
     void Start()
     {
 		cradiet = false;
@@ -40,12 +45,14 @@ public class Menu : MonoBehaviour
         if (PlayerPrefs.GetString("Sound Status") == "False")
         {
             PlayerPrefs.SetString("Sound Status", "False");
+            isSoundOff = true;
             PlayerPrefs.Save();
 
         }
         else
         {
             PlayerPrefs.SetString("Sound Status", "True");
+            isSoundOff = false;
             PlayerPrefs.Save();
 
         }
@@ -195,6 +202,7 @@ public class Menu : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, mySkin.customStyles[8]))
                     {
                         PlayerPrefs.SetString("Sound Status", "False");
+                        isSoundOff = true;
                         PlayerPrefs.Save();
 
 
@@ -216,6 +224,7 @@ public class Menu : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.1f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, mySkin.customStyles[9]))
                     {
                         PlayerPrefs.SetString("Sound Status", "True");
+                        isSoundOff = false;
                         PlayerPrefs.Save();
                         if (PlayerPrefs.GetString("Sound Status") == "True")
                         {
