@@ -403,7 +403,7 @@ public class CannonBulletCollision : MonoBehaviour {
     public virtual void PlayExplosionSound()
     {
         string status = PlayerPrefs.GetString("Sound Status");
-        if (status == "False" || status == string.Empty)
+        if (status == "True" || status == string.Empty)
         {
             if(Menu.isSoundOff != true)
             PlayAudioClip(ExplosionSound, transform.position, 1.0f);

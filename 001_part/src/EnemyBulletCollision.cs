@@ -63,7 +63,7 @@ public class EnemyBulletCollision : MonoBehaviour {
                 SecondView.cameraChangeDeath = true;
                 Destroy(other.gameObject,0.1f);
                 string status = PlayerPrefs.GetString("Sound Status");
-                if (status == "False" || status == string.Empty)
+                if (status == "True" || status == string.Empty)
                 {
                    
                     AudioSource.PlayClipAtPoint(explosionSound, transform.position);

@@ -59,8 +59,8 @@ public class EnemyScript : MonoBehaviour {
 				}
 		
 				string soundStatus = PlayerPrefs.GetString ("Sound Status");
-				// Sound plays when the saved status is "False" or missing.
-				if (soundStatus == "False" || soundStatus == string.Empty) {
+				// Sound plays when the saved status is "True" or missing.
+				if (soundStatus == "True" || soundStatus == string.Empty) {
 						GetComponent<AudioSource>().clip = bulletSound;
 						GetComponent<AudioSource>().Play ();
 				}

@@ -919,7 +919,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 		//For enemy Tanks
 
 		if (other.gameObject.tag=="Enemy1"||other.gameObject.tag=="Enemy2"||other.gameObject.tag=="Enemy3"||other.gameObject.tag=="Enemy4"||other.gameObject.tag=="Enemy5"||other.gameObject.tag=="Enemy6"||other.gameObject.tag=="Enemy7"
-			||other.gameObject.tag=="Enem8"||other.gameObject.tag=="Enemy9"||other.gameObject.tag=="Enemy10"||other.gameObject.tag=="Enemy11"||other.gameObject.tag=="Enemy12") {
+			||other.gameObject.tag=="Enemy8"||other.gameObject.tag=="Enemy9"||other.gameObject.tag=="Enemy10"||other.gameObject.tag=="Enemy11"||other.gameObject.tag=="Enemy12") {
 			
 			enemyTankDestroyCount ++;
 

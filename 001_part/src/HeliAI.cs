@@ -51,6 +51,6 @@ public class HeliAI : MonoBehaviour {
 
 	public void ShouldInstantiateHeliEnemy()
 	{
-		
+		HeliScriptInvoke.shouldInstanteH_enemy = true;
 	}
 }

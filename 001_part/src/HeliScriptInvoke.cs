@@ -58,7 +58,7 @@ public class HeliScriptInvoke:MonoBehaviour {
 					startHeli=false;
 					
 					string sound=PlayerPrefs.GetString("Sound Status");
-					if(sound=="False" || sound==string.Empty ) {
+					if(sound=="True" || sound==string.Empty ) {
 						GetComponent<AudioSource>().clip=enemyHeliAudio;
 						GetComponent<AudioSource>().Play();
 					}

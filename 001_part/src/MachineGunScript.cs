@@ -38,9 +38,9 @@ public class MachineGunScript : MonoBehaviour {
 				if (!GetComponent<AudioSource> ().isPlaying) {
 					GetComponent<AudioSource> ().clip = machineGunSound;
 					
-					// Sound plays only when the saved Sound Status is "False" or has never been
+					// Sound plays only when the saved Sound Status is "True" or has never been
 					// saved.
-					if (PlayerPrefs.GetString ("Sound Status") == "False" || PlayerPrefs.GetString ("Sound Status") == string.Empty) {
+					if (PlayerPrefs.GetString ("Sound Status") == "True" || PlayerPrefs.GetString ("Sound Status") == string.Empty) {
 						GetComponent<AudioSource> ().Play ();
 					}
 					isMachineFire = true;

@@ -222,7 +222,7 @@ public class ParachuteRocketSoldierAI:MonoBehaviour {
 						// small lift (100) and a sideways nudge (-10).
 						prefebRL.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(-10,100,5000)));
 						string sound=PlayerPrefs.GetString("Sound Status");
-						if(sound=="False" || sound==string.Empty ) 
+						if(sound=="True" || sound==string.Empty ) 
 							AudioSource.PlayClipAtPoint(HeliRocketFireSound,transform.position);
 						
 						

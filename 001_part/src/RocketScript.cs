@@ -43,7 +43,7 @@ public class RocketScript:MonoBehaviour {
                 Destroy(collision.gameObject,0.1f);
               
                 string soundStatus=PlayerPrefs.GetString("Sound Status");
-				if(soundStatus=="False" || soundStatus==string.Empty ) 
+				if(soundStatus=="True" || soundStatus==string.Empty ) 
                 	AudioSource.PlayClipAtPoint(explosionSound,transform.position);
                 	
                Transform destroyPlayer  = (Transform)Instantiate(dieEffectsPrefab, transform.position,transform.rotation);
@@ -66,7 +66,7 @@ public class RocketScript:MonoBehaviour {
             	Destroy(prefebRL, 3);
             	
       		string sound=PlayerPrefs.GetString("Sound Status");
-			if(sound=="False" || sound==string.Empty ) {
+			if(sound=="True" || sound==string.Empty ) {
 				GetComponent<AudioSource>().volume=1;
 				AudioSource.PlayClipAtPoint(HeliRocketFireSound,transform.position);
 			}

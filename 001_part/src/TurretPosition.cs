@@ -86,9 +86,9 @@ public class TurretPosition:MonoBehaviour {
 								FireRocket();
 								GetComponent<AudioSource>().clip = Shot;
 								string sound=PlayerPrefs.GetString("Sound Status");
-								// Sound plays only when the stored "Sound Status" is "False" or
+								// Sound plays only when the stored "Sound Status" is "True" or
 								// missing.
-								if(sound=="False" || sound==string.Empty ) 
+								if(sound=="True" || sound==string.Empty ) 
 									GetComponent<AudioSource>().Play();
 								 nextFireTime += fireRate;
 						 }
@@ -128,7 +128,7 @@ public class TurretPosition:MonoBehaviour {
 						FireRocket();
 						GetComponent<AudioSource>().clip = Shot;
 						string sound=PlayerPrefs.GetString("Sound Status");
-						if(sound=="False" || sound==string.Empty ) 
+						if(sound=="True" || sound==string.Empty ) 
 							GetComponent<AudioSource>().Play();
 						 nextFireTime += fireRate;
 				 }

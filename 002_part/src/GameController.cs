@@ -22,7 +22,7 @@ public class GameController : MonoBehaviour
 	public static float playerHealth;
 	public static bool isPause;
 	
-	AudioClip buttonClick;
+	public AudioClip buttonClick;
 
 	public Texture pause;
 	public Texture pause1;
@@ -333,8 +333,7 @@ public class GameController : MonoBehaviour
 				Time.timeScale = 1f;
 				GetComponent<AudioSource>().enabled = true;
 
-				// This reads the "SoundOn" key. Menu stores its sound toggle under "Sound Status".
-				if(PlayerPrefs.GetString("SoundOn") == "True")
+				if(PlayerPrefs.GetString("Sound Status") == "True")
 				{
 				GetComponent<AudioSource>().PlayOneShot(buttonClick,2.0f);
 				}
@@ -348,7 +347,7 @@ public class GameController : MonoBehaviour
 				
 				Time.timeScale = 1;
 				GetComponent<AudioSource>().enabled = true;
-				if(PlayerPrefs.GetString("SoundOn") == "True")
+				if(PlayerPrefs.GetString("Sound Status") == "True")
 				{
 				GetComponent<AudioSource>().PlayOneShot(buttonClick,2.0f);
 				}
