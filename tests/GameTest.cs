@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -19,14 +21,20 @@ public abstract class GameTest
         Screen.height = 720;
         Application.platform = RuntimePlatform.Android;
         UnityEngine.Random.InitState(1);
-        // The scripts' statics outlive a test as they outlive a scene: zero them, then run each
-        // class's initialisers again.
+        // The scripts' statics outlive a test as they outlive a scene: put back their first values.
+        foreach (var saved in firstValues) saved.Key.SetValue(null, saved.Value);
+    }
+
+    static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
+
+    static GameTest()
+    {
         foreach (Type type in typeof(Menu).Assembly.GetTypes())
         {
             if (type.ContainsGenericParameters) continue;
+            RuntimeHelpers.RunClassConstructor(type.TypeHandle);
             foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+                if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = f.GetValue(null);
         }
     }
 
