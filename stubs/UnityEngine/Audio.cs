@@ -89,9 +89,10 @@ namespace UnityEngine
         public bool Play(string animation)
         {
             AnimationState state = this[animation];
-            foreach (AnimationState other in states.Values) if (other.layer == state.layer) other.playing = false;
-            state.playing = true;
-            state.startedAt = Time.time;
+            bool running = state.IsPlaying;
+            foreach (AnimationState other in states.Values) if (other.layer == state.layer && other != state) other.playing = false;
+            // A clip already running goes on; it is not rewound.
+            if (!running) { state.playing = true; state.startedAt = Time.time; }
             return true;
         }
 
