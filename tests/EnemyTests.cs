@@ -57,7 +57,7 @@ public class EnemyTests : GameTest
         turret.speed = 2;
         Engine.Run(1);
         Assert.InRange(e.transform.position.z, 21.4f, 21.6f);
-        Assert.True(Vector3.Dot(turret.transform.forward, Vector3.left) > 0.99f);
+        Assert.True(Vector3.Dot(turret.transform.forward, new Vector3(-1, 0, 0)) > 0.99f);
         Engine.Run(2);
         Assert.InRange(e.transform.position.z, 19.5f, 20f);
         Assert.Equal(0, Heard("shot"));

@@ -39,10 +39,10 @@ public class HeliTests : GameTest
         Engine.Run(0.6f);
         Assert.True(arrive.enabled && HeliAI.heliArrival);
         Assert.Contains("sound rotor", Engine.Log);
-        Quaternion topWas = top.transform.rotation, backWas = back.transform.rotation;
+        Vector3 topWas = top.transform.up, backWas = back.transform.forward;
         Engine.Frame();
-        Assert.InRange(Quaternion.Angle(topWas, top.transform.rotation), 19f, 21f);
-        Assert.True(Quaternion.Angle(backWas, back.transform.rotation) > 1f);
+        Assert.InRange(Vector3.Dot(topWas, top.transform.up), 0.933f, 0.946f);
+        Assert.True(Vector3.Dot(backWas, back.transform.forward) < 0.99f);
         Engine.Run(4.8f);
         Assert.Null(GameObject.Find("sitting(Clone)"));
         Engine.Run(0.3f);
