@@ -37,7 +37,7 @@ public class PlayerTankTests : GameTest
         var g = Obj("Turret", typeof(AudioSource));
         var p = g.AddComponent<TurretPosition>();
         p.bullet = Prefab("Rocket").transform;
-        p.bullet.tag = "Rocket";
+        p.bullet.gameObject.tag = "Rocket";
         p.tankCannonParticle = Prefab("Flash").transform;
         p.Shot = Clip("shot");
         p.guiSkin = Skin(2);

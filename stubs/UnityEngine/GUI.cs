@@ -23,10 +23,7 @@ namespace UnityEngine
         public GUIStyle[] customStyles = new GUIStyle[0];
     }
 
-    public class GUIText : Behaviour
-    {
-        public string text;
-    }
+    public class GUIText : Behaviour { }
 
     public static class GUI
     {

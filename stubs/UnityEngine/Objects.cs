@@ -49,7 +49,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -185,8 +184,7 @@ namespace UnityEngine
         internal bool awoken, started;
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public new string name { get { return go.name; } set { go.name = value; } }
+        public string tag { get { return go.tag; } }
         public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
         public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
     }
