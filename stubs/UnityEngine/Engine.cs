@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         public string kind, text, texture, style;
         public Rect rect;
-        public override string ToString() { return kind + " " + (style ?? "") + " " + (text ?? "") + " " + (texture ?? ""); }
     }
 
     public static class Engine
