@@ -139,7 +139,9 @@ static class Program
         // Ten waves, switched off; the first holds four enemy tanks 30 units ahead.
         var waves = new GameObject[10];
         for (int i = 0; i < 10; i++) (waves[i] = Go("Wave " + (i + 1))).SetActive(false);
+        // A heavy shell: the enemy's push (25000) sends it at 50 units a second.
         Rigidbody shell = Projectile("Shell", 0);
+        shell.mass = 10;
         var shellHit = shell.gameObject.AddComponent<EnemyBulletCollision>();
         shellHit.explosionSound = Clip("tank explosion");
         shellHit.smallExplosion = Prefab(Go("Hit Explosion")).transform;
@@ -156,6 +158,9 @@ static class Program
             enemy.AddComponent<TargetEnemyTank>().speed = 2;
         }
         controller.AddComponent<ActiveTank>().tankArray = waves;
+
+        // The terrain under the field: a sphere so large that its top, at y 0, is flat here.
+        With<MeshCollider>(Go("Terrain", null, 0, -1000, 0, "Terrain", 2000));
     }
 
     // Items in order, a run of equal ones as "item xN".
@@ -244,5 +249,7 @@ static class Program
             catch (Exception e) when (e is ArgumentException || e is FormatException) { Console.WriteLine("  error: " + e.Message); }
             Report();
         }
+        // The engine saves the PlayerPrefs when the game ends.
+        PlayerPrefs.Save();
     }
 }

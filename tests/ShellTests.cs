@@ -55,7 +55,7 @@ public class ShellTests : GameTest
             e.smallExplosion = small;
             e.sparkEffect = spark;
             e.fireEffect = fire;
-            e.rocketLanucherNormal = e.normalCannon1 = target;
+            e.rocketLanucherNormal = e.normalCannon1 = e.normalCannon2 = e.normalCannon3 = target;
             e.rocketLanucherDestroy = e.cannonlDestroy = e.destroyMachine = e.oilTankerDestroyed = wreck;
             Engine.Frame();
         }
@@ -106,12 +106,12 @@ public class ShellTests : GameTest
         Assert.Null(GameObject.Find("Spark(Clone)"));
     }
 
-    // Rule: hits before a kill: rocket launcher 100, cannon 50, machine gun 40, oil tanker 60, tank 40 (also "Enemy8")
+    // Rule: hits before a kill: rocket launcher 100, each cannon 50, machine gun 40, oil tanker 60, tank 40 (also "Enemy8")
     [Fact]
     public void EnvShellsKillAfterTheirHitCounts()
     {
         Make("MachBox1", "MachBox1", null, new Vector3(0, 50, 0));
-        var cases = new[] { ("RocketLanucher", 100), ("CannonNormal1", 50), ("MachineGun", 40), ("OilTanker1", 60), ("Enemy8", 40) };
+        var cases = new[] { ("RocketLanucher", 100), ("CannonNormal1", 50), ("CannonNormal2", 50), ("CannonNormal3", 50), ("MachineGun", 40), ("OilTanker1", 60), ("Enemy8", 40) };
         float x = 0;
         foreach (var (tag, hits) in cases)
         {
@@ -122,10 +122,10 @@ public class ShellTests : GameTest
             Assert.True(t == null, tag);
         }
         Assert.True(GameControllerScript.isRocketLanucherDestroyed);
-        Assert.Equal(1, GameControllerScript.cannonGunDestroyedCount);
+        Assert.Equal(3, GameControllerScript.cannonGunDestroyedCount);
         Assert.Equal(1, GameControllerScript.machineGunDestroyedCount);
         Assert.Equal(1, GameControllerScript.oilTankerDestroyedCount);
         Assert.Equal(1, GameControllerScript.tankDestroyedCount);
-        Assert.Equal(26, GameControllerScript.xpPoint);
+        Assert.Equal(36, GameControllerScript.xpPoint);
     }
 }

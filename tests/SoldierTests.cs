@@ -40,15 +40,19 @@ public class SoldierTests : GameTest
 
     static Transform Point(float x, float y, float z) { return Make("point", null, null, new Vector3(x, y, z)).transform; }
 
-    // J28: a soldier walks in and flames; a paratrooper lands and fires a rocket every 10 s; a heli soldier hands on
+    // J28: a soldier walks in and flames; a paratrooper lands and fires a rocket every 10 s that hits; a heli soldier hands on
     [Fact]
     public void SoldiersWalkLandAndAttack()
     {
         GameObject player = Make("Player");
         Make("Capsule");
-        Make("Body");
+        Make("Body", "Player").AddComponent<BoxCollider>().transform.localScale = Vector3.one * 2;
         var fireSound = Make("EnemyFireSound").AddComponent<AudioSource>();
-        Make("Rocket", null, Make("Marine_Troop_RocketGun"));
+        GameObject held = Make("Rocket", null, Make("Marine_Troop_RocketGun"));
+        held.AddComponent<AudioSource>();
+        var hit = held.AddComponent<RocketScript>();
+        hit.bullet = held.transform;
+        hit.prefebExplosion = Prefab("RocketExplosion");
 
         var a = Add<SoldierAI>(Soldier("A", new Vector3(0, 0, 6)));
         a.player = player.transform;
@@ -62,6 +66,7 @@ public class SoldierTests : GameTest
         var rocketB = Add<ParachuteRocketSoldierAI>(b);
         rocketB.player = stair.player;
         rocketB.parachute = Make("chute", null, b);
+        rocketB.rocketPostion = Point(18, 0, 0).gameObject;
         var landing = Add<SoldierAcitve>(b);
         landing.beforeLanding = stair;
         landing.afterLanding = rocketB;
@@ -74,7 +79,9 @@ public class SoldierTests : GameTest
         heli.attackDist = 1;
         heli.localSpeed = 2;
         var rocketC = Add<ParachuteRocketSoldierAI>(c);
-        rocketC.player = Point(-20, 0, -1000);
+        rocketC.player = Point(-20, 0, -5);
+        rocketC.attackDist = 1;
+        rocketC.rocketPostion = Point(-20, 0, -100).gameObject;
         heli.AIScriptInvoke = rocketC;
         rocketB.enabled = rocketC.enabled = false;
 
@@ -95,7 +102,10 @@ public class SoldierTests : GameTest
         Assert.True(rocketC.enabled);
         Assert.Contains("sound C.zombieFootStep", Engine.Log);
         Assert.True(c.transform.position.z < -1);
-        Engine.Run(10);
+        Engine.Run(10.5f);
+        // Both soldiers have fired: the held rocket keeps one body, so B's second rocket hits too.
         Assert.Equal(2, Engine.Log.FindAll(l => l == "sound B.HeliRocketFireSound").Count);
+        Assert.Contains("sound C.HeliRocketFireSound", Engine.Log);
+        Assert.Equal(80, GameControllerScript.maxHealth);
     }
 }

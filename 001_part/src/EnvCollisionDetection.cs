@@ -221,6 +221,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			if(canonCollisionCount2==50){
 				GameControllerScript.xpPoint+=5;
 				GameControllerScript.cannonGunDestroyedCount++;
+				canonCollisionCount2 = 0;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				Vector3 position = new Vector3 (normalCannon2.transform.position.x -13 , normalCannon2.transform.position.y + 0.5f, normalCannon2.transform.position.z - 7);
 				Quaternion rotation = normalCannon2.transform.rotation;

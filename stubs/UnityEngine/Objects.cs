@@ -81,6 +81,12 @@ namespace UnityEngine
         {
             foreach (RequireComponent need in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(need.type) == null) AddComponent(need.type);
+            // An object holds one Rigidbody at most: a second is refused with an error.
+            if (typeof(Rigidbody).IsAssignableFrom(type) && GetComponent(typeof(Rigidbody)) != null)
+            {
+                Debug.Log("Can't add a second Rigidbody to " + name);
+                return null;
+            }
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             return c;
