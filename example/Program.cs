@@ -80,7 +80,7 @@ static class Program
         controller.AddComponent<BackgroundSound>().musicOff = Go("musicOff");
 
         // The player's tank: arrow keys drive it, M or the Rocket button fires.
-        GameObject tank = With<BoxCollider>(Go("Player Tank", tag: "Player", scale: 4));
+        GameObject tank = With<BoxCollider>(Go("Player Tank", y: 1, tag: "Player", scale: 4));
         var drive = tank.AddComponent<FirstPersonControl>();
         drive.moveTouchPad = Go("MoveTouchPad").AddComponent<Joystick>();
         drive.rotateTouchPad = Go("RotateTouchPad").AddComponent<Joystick>();

@@ -3,7 +3,8 @@ using Xunit;
 
 public class DroneTests : GameTest
 {
-    // J29: the drone button opens the drone view; a click drops the bomb on a tank, which is counted; the view closes 3 s later
+    // J29: the drone button opens the drone view; a click on the empty sky drops nothing; a click drops the bomb on a
+    // tank, which is counted; the view closes 3 s later
     [Fact]
     public void DroneStrikeTakesOutATank()
     {
@@ -33,6 +34,11 @@ public class DroneTests : GameTest
         Engine.Frame();
         Assert.Null(Drawn("style17"));
         Assert.True(tank.activeSelf);
+
+        Engine.Click(10, 10);
+        Engine.Run(3.1f);
+        Assert.True(view.activeSelf && GunScript.isDroneActive);
+        Assert.Null(GameObject.Find("bomb(Clone)"));
 
         Engine.Click(Screen.width / 2, Screen.height / 2);
         Engine.Frame();

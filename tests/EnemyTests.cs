@@ -47,11 +47,11 @@ public class EnemyTests : GameTest
 
     static int Heard(string clip) { return Engine.Log.FindAll(l => l == "sound " + clip).Count; }
 
-    // J23: the tank drives at the player, stops once in range and fires 2 s later; a turret turns to the player
+    // J23: the tank drives at the player, stops once in range and fires at it 2 s later; a turret turns to the player
     [Fact]
     public void EnemyTankChasesStopsAndFires()
     {
-        Player();
+        GameObject player = Player();
         EnemyScript e = Tank(25, "shot");
         var turret = Make("turret", null, null, new Vector3(10, 0, 0)).AddComponent<TargetEnemyTank>();
         turret.speed = 2;
@@ -61,7 +61,11 @@ public class EnemyTests : GameTest
         Engine.Run(2);
         Assert.InRange(e.transform.position.z, 19.5f, 20f);
         Assert.Equal(0, Heard("shot"));
-        Engine.Run(1);
+        player.transform.position = new Vector3(10, 0, 10);
+        for (int i = 0; i < 100 && Heard("shot") == 0; i++) Engine.Frame();
+        Engine.Frame();
+        Vector3 aim = (player.transform.position - e.transform.position).normalized;
+        Assert.True(Vector3.Dot(GameObject.Find("shell(Clone)").GetComponent<Rigidbody>().velocity.normalized, aim) > 0.99f);
         Assert.InRange(e.transform.position.z, 19.5f, 20f);
         Assert.Equal(1, Heard("shot"));
     }

@@ -32,7 +32,7 @@ public class GameControllerTests : GameTest
 
     static int Loads(string scene) { return Engine.Log.Count(l => l == "load " + scene); }
 
-    // J30 HUD and pause: health bar, enemies left lowered by "enemykill", resume / restart / main menu
+    // J30 HUD and pause: health bar, enemies left lowered by "enemykill" (two kills in a frame count two), resume / restart / main menu
     [Fact]
     public void HudCountsKillsAndThePauseMenuWorks()
     {
@@ -45,6 +45,9 @@ public class GameControllerTests : GameTest
         Assert.Equal(50f / 99f, Shown("clockFG").rect.width / full, 3);
         Assert.Equal("7", Drawn("style0").text);
         Assert.Equal(0, PlayerPrefs.GetInt("enemykill"));
+        for (int i = 0; i < 2; i++) PlayerPrefs.SetInt("enemykill", PlayerPrefs.GetInt("enemykill") + 1);
+        Engine.Frame();
+        Assert.Equal("5", Drawn("style0").text);
 
         Click("style1");
         Engine.Frame();

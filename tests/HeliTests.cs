@@ -3,7 +3,7 @@ using Xunit;
 
 public class HeliTests : GameTest
 {
-    // J27: the helicopter arrives, drops four troops through HeliScriptInvoke, leaves, then hides; rotors turn
+    // J27: the helicopter arrives (no faster than its top speed), drops four troops through HeliScriptInvoke, leaves, then hides; rotors turn
     [Fact]
     public void HelicopterPassDropsFourTroops()
     {
@@ -39,8 +39,9 @@ public class HeliTests : GameTest
         Engine.Run(0.6f);
         Assert.True(arrive.enabled && HeliAI.heliArrival);
         Assert.Contains("sound rotor", Engine.Log);
-        Vector3 topWas = top.transform.up, backWas = back.transform.forward;
+        Vector3 topWas = top.transform.up, backWas = back.transform.forward, was = heli.transform.position;
         Engine.Frame();
+        Assert.InRange(Vector3.Distance(was, heli.transform.position), 0.39f, 0.401f);
         Assert.InRange(Vector3.Dot(topWas, top.transform.up), 0.933f, 0.946f);
         Assert.True(Vector3.Dot(backWas, back.transform.forward) < 0.99f);
         Engine.Run(4.8f);

@@ -40,7 +40,6 @@ public class PartsTests : GameTest
         bar.wheel1 = left;
         bar.wheel2 = right;
         Engine.Frame();
-        Engine.Frame();
         Assert.Equal(8f, body.velocity.x, 3);
         Assert.Equal(0f, body.velocity.z, 3);
         Assert.Equal(2000f, left.suspensionForceInput, 0);

@@ -127,7 +127,7 @@ public class PlayerTankTests : GameTest
         Assert.NotNull(GameObject.Find("Shell(Clone)"));
     }
 
-    // J21 the camera button toggles the views; after the player's death the main camera is forced on
+    // J21 the camera button, placed by the screen size at the start, toggles the views; after the player's death the main camera is forced on
     [Fact]
     public void SecondViewTogglesAndDeathForcesTheMainCamera()
     {
@@ -137,7 +137,10 @@ public class PlayerTankTests : GameTest
         v.mainCamra = main;
         v.secoundView = second;
         v.guiSkin = Skin(18);
+        Screen.width = 1920;
+        Screen.height = 1080;
         Engine.Frame();
+        Assert.Equal(1728f, Drawn("style17").rect.x);
         Click("style17");
         Assert.False(main.activeSelf);
         Assert.True(second.activeSelf);

@@ -55,7 +55,7 @@ public class ShellTests : GameTest
             e.smallExplosion = small;
             e.sparkEffect = spark;
             e.fireEffect = fire;
-            e.rocketLanucherNormal = e.normalCannon1 = e.normalCannon2 = e.normalCannon3 = target;
+            e.rocketLanucherNormal = e.normalCannon1 = e.normalCannon2 = e.normalCannon3 = e.normalCannon4 = target;
             e.rocketLanucherDestroy = e.cannonlDestroy = e.destroyMachine = e.oilTankerDestroyed = wreck;
             Engine.Frame();
         }
@@ -106,26 +106,48 @@ public class ShellTests : GameTest
         Assert.Null(GameObject.Find("Spark(Clone)"));
     }
 
-    // Rule: hits before a kill: rocket launcher 100, each cannon 50, machine gun 40, oil tanker 60, tank 40 (also "Enemy8")
+    // Rule: hits before a kill: rocket launcher 100, each cannon 50, machine gun 40, oil tanker 60, tank 40 (also "Enemy8"),
+    // again when the level is played a second time
     [Fact]
     public void EnvShellsKillAfterTheirHitCounts()
     {
         Make("MachBox1", "MachBox1", null, new Vector3(0, 50, 0));
-        var cases = new[] { ("RocketLanucher", 100), ("CannonNormal1", 50), ("CannonNormal2", 50), ("CannonNormal3", 50), ("MachineGun", 40), ("OilTanker1", 60), ("Enemy8", 40) };
+        var cases = new[] { ("RocketLanucher", 100), ("CannonNormal1", 50), ("CannonNormal2", 50), ("CannonNormal3", 50), ("MachineGun", 40), ("OilTanker1", 60), ("OilTanker2", 60), ("Enemy8", 40) };
         float x = 0;
-        foreach (var (tag, hits) in cases)
-        {
-            var t = Target(tag, x += 10);
-            Env(t, hits - 1);
-            Assert.False(t == null, tag);
-            Env(t);
-            Assert.True(t == null, tag);
-        }
+        for (int round = 0; round < 2; round++)
+            foreach (var (tag, hits) in cases)
+            {
+                var t = Target(tag, x += 10);
+                Env(t, hits - 1);
+                Assert.False(t == null, tag);
+                Env(t);
+                Assert.True(t == null, tag);
+            }
         Assert.True(GameControllerScript.isRocketLanucherDestroyed);
-        Assert.Equal(3, GameControllerScript.cannonGunDestroyedCount);
-        Assert.Equal(1, GameControllerScript.machineGunDestroyedCount);
-        Assert.Equal(1, GameControllerScript.oilTankerDestroyedCount);
-        Assert.Equal(1, GameControllerScript.tankDestroyedCount);
-        Assert.Equal(36, GameControllerScript.xpPoint);
+        Assert.Equal(6, GameControllerScript.cannonGunDestroyedCount);
+        Assert.Equal(2, GameControllerScript.machineGunDestroyedCount);
+        Assert.Equal(4, GameControllerScript.oilTankerDestroyedCount);
+        Assert.Equal(2, GameControllerScript.tankDestroyedCount);
+        Assert.Equal(78, GameControllerScript.xpPoint);
+    }
+
+    // Rule: each cannon, machine gun, oil tanker and tank counts only the hits it took itself
+    [Fact]
+    public void EnvShellHitsOnOneTargetDoNotCountForAnother()
+    {
+        Make("MachBox1", "MachBox1", null, new Vector3(0, 50, 0));
+        Make("MachBox2", "MachBox2", null, new Vector3(0, 60, 0));
+        var cases = new[] { ("CannonNormal3", "CannonNormal4", 50), ("MachineGun", "MachineGun2", 40), ("OilTanker1", "OilTanker3", 60), ("Enemy1", "Enemy2", 40) };
+        float x = 0;
+        foreach (var (first, second, hits) in cases)
+        {
+            GameObject a = Target(first, x += 10), b = Target(second, x += 10);
+            Env(a, hits - 1);
+            Env(b);
+            Assert.False(a == null || b == null, second);
+            Env(a);
+            Assert.True(a == null, first);
+            Assert.False(b == null, second);
+        }
     }
 }

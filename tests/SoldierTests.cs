@@ -108,4 +108,17 @@ public class SoldierTests : GameTest
         Assert.Contains("sound C.HeliRocketFireSound", Engine.Log);
         Assert.Equal(80, GameControllerScript.maxHealth);
     }
+
+    // Rule: a stair soldier climbs down to player, then runs on to player2 and flames there
+    [Fact]
+    public void StairSoldierRunsOnFromPlayerToPlayer2()
+    {
+        Make("Player");
+        Make("Capsule");
+        var s = Add<StairSoldierAI>(Soldier("S", new Vector3(0, 3, 0)));
+        s.player = Point(0, 0, 0);
+        s.player2 = Point(0, 0, 5);
+        Assert.True(Until(() => GameObject.Find("S.flame(Clone)") != null, 5));
+        Assert.True(Vector3.Distance(s.transform.position, s.player2.position) <= s.runDistance);
+    }
 }

@@ -133,7 +133,7 @@ public class CannonBulletCollision : MonoBehaviour {
 
             GameControllerScript.xpPoint += 3;
             GameControllerScript.oilTankerDestroyedCount++;
-            Vector3 pickUpPos = new Vector3(8.932901f, -2.003779f, 66.17589f);
+            Vector3 pickUpPos = other.transform.position;
             Destroy(other.gameObject);
             if(Menu.isSoundOff != true)
             PlayExplosionSound();
@@ -150,7 +150,7 @@ public class CannonBulletCollision : MonoBehaviour {
         {
             GameControllerScript.xpPoint += 3;
             GameControllerScript.oilTankerDestroyedCount++;
-            Vector3 pickUpPos = new Vector3(8.932901f, -2.003779f, 66.17589f);
+            Vector3 pickUpPos = other.transform.position;
             if(Menu.isSoundOff != true)
             PlayExplosionSound();
             Destroy(other.gameObject);
@@ -248,6 +248,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 1.5f);
+            Destroy(gameObject);
 
         }
         if (other.collider.gameObject.tag == "Commando2")
@@ -263,6 +264,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 1.5f);
+            Destroy(gameObject);
 
         }
         if (other.collider.gameObject.tag == "Commando3")
@@ -277,6 +279,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 1.5f);
+            Destroy(gameObject);
 
         }
         if (other.collider.gameObject.tag == "Commando4")
@@ -292,6 +295,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 1.5f);
+            Destroy(gameObject);
 
         }
 
@@ -309,6 +313,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 2.0f);
+            Destroy(gameObject);
 
         }
 
@@ -325,6 +330,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 2.0f);
+            Destroy(gameObject);
 
         }
 
@@ -341,6 +347,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 2.0f);
+            Destroy(gameObject);
 
         }
 
@@ -357,6 +364,7 @@ public class CannonBulletCollision : MonoBehaviour {
             other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
             other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
             Destroy(other.collider.gameObject, 2.0f);
+            Destroy(gameObject);
 
         }
         //End of commando kill ,animation

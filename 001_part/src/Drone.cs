@@ -32,8 +32,6 @@ using System;
 					//if the drone curstor is within the boundaries of the rect and the left mouse btn is clicked
 					if(rect.Contains(Input.mousePosition) && Input.GetMouseButtonDown(0))
 					{
-					//drop a bomb i.e. make isDrop to true
-						isDrop = true;
 					//time after which the drone view is closed
 						mytime = Time.time + 3;
 					//the point where the bomb can hit
@@ -41,6 +39,8 @@ using System;
 						//retrieve all the information about the bomb which hit anywhere in the range of the bomb or we call it raycast
 						if(Physics.Raycast(ray,out hit))
 						{
+						//drop a bomb i.e. make isDrop to true
+							isDrop = true;
 							//the postion where the bomb  hit
 							hitPosition = hit.point;
 							print("hit: " + hit.collider.gameObject.tag);
@@ -57,11 +57,11 @@ using System;
 						
 						if( Input.GetTouch(0).phase == TouchPhase.Began)
 						{
-							isDrop = true;
 							mytime = Time.time + 3;
 							ray = SDroneMoving.gamePlayCam.ScreenPointToRay(Input.GetTouch(0).position);
 							if(Physics.Raycast(ray,out hit))
 							{
+								isDrop = true;
 								hitPosition = hit.point;
 								print("hit: " + hit.collider.gameObject.tag);
 							}

@@ -68,9 +68,7 @@ public class EnemyScript : MonoBehaviour {
 				Rigidbody bulletClone = (Rigidbody)Instantiate (bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
 				bulletClone.transform.LookAt (navTarget.transform);
 
-				// Force follows the firing tank's forward, not the direction the bullet was turned
-				// to.
-				bulletClone.GetComponent<Rigidbody>().AddForce (transform.forward * 25000);
+				bulletClone.GetComponent<Rigidbody>().AddForce (bulletClone.transform.forward * 25000);
 
 				Destroy (bulletClone.gameObject, 0.5f);
 				nextFire = Time.time + fireRate;

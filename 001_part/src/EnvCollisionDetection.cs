@@ -35,6 +35,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 	private static int canonCollisionCount1;
 	[System.NonSerialized]
 	private static int canonCollisionCount2;
+	[System.NonSerialized]
+	private static int canonCollisionCount3;
+	[System.NonSerialized]
+	private static int canonCollisionCount4;
 
 	[System.NonSerialized]
 	private static int machineGunDestroyCount;
@@ -47,6 +51,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 	private static int oilTankerDestroyCount;
 	[System.NonSerialized]
 	private static int oilTankerDestroyCount2;
+
+	//Hits taken by each machine gun, oil tanker and tank, by its tag
+	[System.NonSerialized]
+	private static System.Collections.Generic.Dictionary<string, int> hitCounts = new System.Collections.Generic.Dictionary<string, int>();
 
 
 
@@ -155,6 +163,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			if(rocketLanucherCollisionCount==100){
 				GameControllerScript.xpPoint += 10;
 				GameControllerScript.isRocketLanucherDestroyed= true;
+				rocketLanucherCollisionCount = 0;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				Vector3 position = new Vector3 ((rocketLanucherNormal.transform.position.x-9), rocketLanucherNormal.transform.position.y + 0.5f, rocketLanucherNormal.transform.position.z - 7);
 				Quaternion rotation = rocketLanucherNormal.transform.rotation;
@@ -172,6 +181,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 				//Diaplay fire effect
 				Instantiate(fireEffect, new Vector3(-52.79785f,0.798625f,-0.6848311f), Quaternion.Euler(0, 0, 0));
+				Destroy(gameObject);
 
 
 
@@ -197,6 +207,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			if(canonCollisionCount1==50){
 				GameControllerScript.xpPoint+=5;
 				GameControllerScript.cannonGunDestroyedCount++;
+				canonCollisionCount1 = 0;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				Destroy (other.gameObject);
@@ -207,6 +218,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				explosionPosition = new Vector3 (-46.77045f,-0.3317585f,17.44952f);
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, explosionPosition, rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -230,6 +242,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				explosionPosition = new Vector3 (-58.13578f,-0.3317585f,17.44952f);
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, explosionPosition, rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -241,19 +254,20 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//For Normal 4 cannons
 		if (other.gameObject.tag=="CannonNormal3") {
-			canonCollisionCount2 ++;
-			if(canonCollisionCount2==50){
+			canonCollisionCount3 ++;
+			if(canonCollisionCount3==50){
 				GameControllerScript.xpPoint+=5;
 				GameControllerScript.cannonGunDestroyedCount++;
-				canonCollisionCount2 = 0;
+				canonCollisionCount3 = 0;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				Vector3 position = new Vector3 (normalCannon3.transform.position.x -9 , normalCannon3.transform.position.y + 0.5f, normalCannon3.transform.position.z - 7);
-				Quaternion rotation = normalCannon2.transform.rotation;
+				Quaternion rotation = normalCannon3.transform.rotation;
 				Destroy (other.gameObject);
 				Instantiate (cannonlDestroy, position, rotation);
 				explosionPosition = new Vector3 (-46.76529f,-0.3317585f,36.40991f);
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, explosionPosition, rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -265,19 +279,20 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//For Normal 4 cannons
 		if (other.gameObject.tag=="CannonNormal4") {
-			canonCollisionCount2 ++;
-			if(canonCollisionCount2==50){
+			canonCollisionCount4 ++;
+			if(canonCollisionCount4==50){
 				GameControllerScript.xpPoint+=5;
 				GameControllerScript.cannonGunDestroyedCount++;
-				canonCollisionCount2 = 0;
+				canonCollisionCount4 = 0;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				Vector3 position = new Vector3 (normalCannon4.transform.position.x -9   , normalCannon4.transform.position.y + 0.5f, normalCannon4.transform.position.z - 7);
-				Quaternion rotation = normalCannon2.transform.rotation;
+				Quaternion rotation = normalCannon4.transform.rotation;
 				Destroy (other.gameObject);
 				Instantiate (cannonlDestroy, position, rotation);
 				explosionPosition = new Vector3 (-57.86148f,-0.3340163f,36.46279f);
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, explosionPosition, rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -299,11 +314,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//For Machine guns
 		if (other.gameObject.tag=="MachineGun") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -317,6 +332,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Destroy(impactClone1.gameObject, timeOut); 
 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -326,11 +342,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 
 		if (other.gameObject.tag=="MachineGun2") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -346,6 +362,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -355,11 +372,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//Machine gun - 3
 		if (other.gameObject.tag=="MachineGun3") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -373,6 +390,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Destroy(impactClone1.gameObject, timeOut); 
 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -383,11 +401,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//Machine gun - 4
 		if (other.gameObject.tag=="MachineGun4") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -400,6 +418,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, position , Quaternion.Euler (0, 0, 0)) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -409,11 +428,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//Machine gun - 5
 		if (other.gameObject.tag=="MachineGun5") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -426,6 +445,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, position , Quaternion.Euler (0, 0, 0)) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -435,11 +455,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		// Machine gun - 6
 		if (other.gameObject.tag=="MachineGun6") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -452,6 +472,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, position , Quaternion.Euler (0, 0, 0)) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -461,11 +482,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//Machine gun - 7
 		if (other.gameObject.tag=="MachineGun7") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -479,6 +500,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Destroy(impactClone1.gameObject, timeOut); 
 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -488,11 +510,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 		//Machine gun - 8
 		if (other.gameObject.tag=="MachineGun8") {
-			machineGunDestroyCount++;
+			machineGunDestroyCount = CountHit(other.gameObject.tag);
 
 			if(machineGunDestroyCount == 40){
 				GameControllerScript.xpPoint+=3;
-				machineGunDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.machineGunDestroyedCount++;
 
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
@@ -505,6 +527,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, position , Quaternion.Euler (0, 0, 0)) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
 				isMachineDestroy = true; 
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
@@ -517,13 +540,13 @@ public class EnvCollisionDetection : MonoBehaviour {
 		//For Oil tankers
 
 		if (other.gameObject.tag=="OilTanker1") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			print("oli"+oilTankerDestroyCount);
 			if(oilTankerDestroyCount==60){
 				
 				GameControllerScript.xpPoint+=3;
 				GameControllerScript.oilTankerDestroyedCount++;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = new Vector3 (8.932901f,-2.003779f, 66.17589f);
 				Destroy (other.gameObject);
@@ -535,6 +558,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 				//Display Fire Effect
 				Instantiate (fireEffect,new Vector3(8.532406f,0.1764011f,68.66531f),Quaternion.Euler(0 ,0, 0));
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -550,6 +574,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				
 				GameControllerScript.xpPoint+=3;
 				GameControllerScript.oilTankerDestroyedCount++;
+				oilTankerDestroyCount2 = 0;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = new Vector3 (31.61447f,-2.003779f, 66.17589f);
 				Destroy (other.gameObject);
@@ -561,6 +586,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 				//Display fire effect
 				Instantiate (fireEffect, new Vector3(30.31514f, -0.1426058f, 68.02973f),Quaternion.Euler(0 ,0, 0));
+				Destroy(gameObject);
 
 
 			}else{
@@ -572,11 +598,11 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 
 		if (other.gameObject.tag=="OilTanker3") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker3").transform.position;
@@ -591,6 +617,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(94.26973f,0.9029191f, 62.94265f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -601,10 +628,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 
 
 		if (other.gameObject.tag=="OilTanker4") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker4").transform.position;
@@ -618,6 +645,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(109.2486f,0.9029191f, 62.94265f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -627,10 +655,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker5") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker5").transform.position;
@@ -644,6 +672,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(94.25847f,0.9029191f, 74.79527f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -653,10 +682,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker6") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker6").transform.position;
@@ -670,6 +699,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(109.2408f,0.9029191f, 74.79527f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -679,10 +709,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker7") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker7").transform.position;
@@ -696,6 +726,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(94.2663f,0.9029191f, 86.96841f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut);  
@@ -704,10 +735,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker8") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound, transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker8").transform.position;
@@ -721,6 +752,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(109.162f,0.9029191f, 86.96841f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -730,10 +762,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker9") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker9").transform.position;
@@ -747,6 +779,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(94.14717f,0.9029191f, 98.97761f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -756,10 +789,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker10") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker10").transform.position;
@@ -773,6 +806,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(109.162f,0.9029191f, 98.97761f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 
 			}else{
@@ -783,10 +817,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker11") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker11").transform.position;
@@ -800,6 +834,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(94.01842f,0.9029191f, 50.51791f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -809,10 +844,10 @@ public class EnvCollisionDetection : MonoBehaviour {
 		}
 
 		if (other.gameObject.tag=="OilTanker12") {
-			oilTankerDestroyCount ++;
+			oilTankerDestroyCount = CountHit(other.gameObject.tag);
 			if(oilTankerDestroyCount==60){
 				GameControllerScript.xpPoint+=3;
-				oilTankerDestroyCount = 0;
+				hitCounts.Remove(other.gameObject.tag);
 				GameControllerScript.oilTankerDestroyedCount++;
 				AudioSource.PlayClipAtPoint(explosionSound,transform.position);
 				explosionPosition = GameObject.FindGameObjectWithTag("OilTanker12").transform.position;
@@ -826,6 +861,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 				//Display Fire Effect
 				Transform impactClone2 =Instantiate (fireEffect, new Vector3(109.1831f,0.9029191f, 50.51791f), Quaternion.Euler(0 ,0, 0)) as Transform;
 				Destroy (impactClone2.gameObject, largeExpTimeOut);
+				Destroy(gameObject);
 
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
@@ -849,6 +885,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,1.5f);
+			Destroy(gameObject);
 		}
 
 
@@ -859,6 +896,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,1.5f);
+			Destroy(gameObject);
 		}
 
 		if (other.collider.gameObject.tag=="Commando3") {
@@ -868,6 +906,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,1.5f);
+			Destroy(gameObject);
 		}
 
 
@@ -878,6 +917,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,1.5f);
+			Destroy(gameObject);
 		}
 
 		if (other.collider.gameObject.tag=="CommandoSet41") {
@@ -887,6 +927,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject, 2);
+			Destroy(gameObject);
 		}
 
 		if (other.collider.gameObject.tag=="CommandoSet42") {
@@ -896,6 +937,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,2);
+			Destroy(gameObject);
 		}
 
 		if (other.collider.gameObject.tag=="CommandoSet43") {
@@ -905,6 +947,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject, 2);
+			Destroy(gameObject);
 		}
 
 		if (other.collider.gameObject.tag=="CommandoSet44") {
@@ -914,6 +957,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 			other.collider.gameObject.GetComponent<Animation>()["MRG_Daying_on_back"].layer = 4;
 			other.collider.gameObject.GetComponent<Animation>().Play("MRG_Daying_on_back");
 			Destroy (other.collider.gameObject,2);
+			Destroy(gameObject);
 		}
 
 
@@ -922,7 +966,7 @@ public class EnvCollisionDetection : MonoBehaviour {
 		if (other.gameObject.tag=="Enemy1"||other.gameObject.tag=="Enemy2"||other.gameObject.tag=="Enemy3"||other.gameObject.tag=="Enemy4"||other.gameObject.tag=="Enemy5"||other.gameObject.tag=="Enemy6"||other.gameObject.tag=="Enemy7"
 			||other.gameObject.tag=="Enemy8"||other.gameObject.tag=="Enemy9"||other.gameObject.tag=="Enemy10"||other.gameObject.tag=="Enemy11"||other.gameObject.tag=="Enemy12") {
 			
-			enemyTankDestroyCount ++;
+			enemyTankDestroyCount = CountHit(other.gameObject.tag);
 
 			if(enemyTankDestroyCount == 40){
 				GameControllerScript.xpPoint+=5;
@@ -931,12 +975,21 @@ public class EnvCollisionDetection : MonoBehaviour {
 				Destroy (other.gameObject);
 				Transform impactClone1 = Instantiate(dieEffectsPrefab, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOut); 
-				enemyTankDestroyCount =0;
+				hitCounts.Remove(other.gameObject.tag);
+				Destroy(gameObject);
 			}else{
 				Transform impactClone1 = Instantiate(sparkEffect, transform.position, transform.rotation) as Transform;              
 				Destroy(impactClone1.gameObject, timeOutSpark);  
 				Destroy(gameObject);
 			}
 		}
+	}
+
+	//Counts one more hit on the target with that tag and returns its hits so far
+	static int CountHit(string tag){
+		int count;
+		hitCounts.TryGetValue(tag, out count);
+		hitCounts[tag] = ++count;
+		return count;
 	}
 }

@@ -29,10 +29,10 @@ public class HeliAI : MonoBehaviour {
 		Vector3 newPos = this.target.position - this.transform.position;
 		// The heli settles verticalDistance below the target's height.
 		newPos.y = newPos.y - verticalDistance;
-		// This takes the componentwise minimum of both steps. For example, with offset (10,0,0),
-		// deltaTime 0.02 and maxMovementSpeed 5, the candidates are 0.2 and 0.1, so x moves 0.1.
-		this.transform.position += Vector3.Min(newPos * Time.deltaTime, 
-		                                      newPos.normalized * maxMovementSpeed * Time.deltaTime);
+		// This takes the shorter of both steps. For example, with offset (10,0,0), deltaTime 0.02
+		// and maxMovementSpeed 5, the candidates are 0.2 and 0.1, so x moves 0.1.
+		this.transform.position += Vector3.ClampMagnitude(newPos * Time.deltaTime, 
+		                                      maxMovementSpeed * Time.deltaTime);
 	}
 
 	public void heliReadyToFly()

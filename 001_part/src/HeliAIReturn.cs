@@ -18,7 +18,7 @@ using System;
 		public virtual void  Update (){
 			Vector3 v = target.position - transform.position; //direction from the helicopter to the target
 			v.y += verticalDistance;
-			transform.position += Vector3.Min ( v * Time.deltaTime, v.normalized * maxMovementSpeed * Time.deltaTime)   ;
+			transform.position += Vector3.ClampMagnitude ( v * Time.deltaTime, maxMovementSpeed * Time.deltaTime)   ;
 		
 				HeliAI.heliEnemiesJumpOut = false ;
 				HeliScriptInvoke.shouldInstanteH_enemy = false;

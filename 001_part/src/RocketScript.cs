@@ -74,7 +74,7 @@ public class RocketScript:MonoBehaviour {
         
         
         
-        else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "untagged" ){
+        else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "Untagged" ){
 			// Terrain hits only leave an explosion, removed after 3 seconds.
 			GameObject prefebRL = (GameObject)Instantiate(prefebExplosion , transform.position,transform.rotation);
             	Destroy(prefebRL, 3);

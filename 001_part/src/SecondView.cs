@@ -19,14 +19,10 @@ public class SecondView : MonoBehaviour {
 	/// <summary>
 	/// Screen size is read once here, so the button keeps its place if the window is later resized.
 	/// </summary>
-	public SecondView ()
+	public virtual void Start ()
 	{
 		SW =	Screen.width;
 		SH =	Screen.height;
-	}
-
-	public virtual void Start ()
-	{
 		counter = 0;
 		LoadMyResources ();
 		cameraChangeDeath = false;

@@ -66,7 +66,7 @@ public class StairSoldierAI : MonoBehaviour
             }
 
         }
-        if (Vector3.Distance(model.position, player.position) <= attackDist)
+        if (!climbUp || Vector3.Distance(model.position, player.position) <= attackDist)
         {
             climbUp = false;
             model.GetComponent<Animation>().Stop(moveAnim.name);

@@ -39,9 +39,9 @@ public class TurretPosition:MonoBehaviour {
 		SW = Screen.width;
 		SH = Screen.height;
 		// Touch positions count y from the bottom, but GUI rects count from the top, so the hit
-		// box is mirrored. With SH=1000 it spans y 100–336 from the bottom, matching the button
+		// box is mirrored. With SH=1000 it spans y 64–300 from the bottom, matching the button
 		// drawn at 700–936 from the top.
-		rectFire=new Rect(SW-(SH*0.237f),SH-(SH*0.9f),SH*0.236f,SH*0.236f);
+		rectFire=new Rect(SW-(SH*0.237f),SH-(SH*0.936f),SH*0.236f,SH*0.236f);
 	
 		//For recoded Button Positions Position
 		btnpauseWidth=Screen.width/12;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class AerodynamicResistance : MonoBehaviour
 {
     public Vector3 coefficients = new Vector3(3.0f, 4.0f, 0.5f);
-    void Update()
+    void FixedUpdate()
     {
         Vector3 localVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 

@@ -133,11 +133,11 @@ public class GameController : MonoBehaviour
 	
 	void Update()
 	{
-        // Another script reports a kill by setting "enemykill" to 1, and this resets it to 0. The
-        // flag holds no count, so at most one kill is taken per frame.
-        if (PlayerPrefs.GetInt("enemykill") == 1)
+        // Other scripts report kills by adding 1 to "enemykill" for each, and this takes them all and
+        // resets it to 0.
+        if (PlayerPrefs.GetInt("enemykill") > 0)
         {
-            enemykilled--;
+            enemykilled -= PlayerPrefs.GetInt("enemykill");
             PlayerPrefs.SetInt("enemykill",0);
         }
 		Debug.Log("r u kidding me ");
