@@ -3,7 +3,7 @@ using Xunit;
 
 public class DroneTests : GameTest
 {
-    // J29: the drone button opens the drone view; a click on the empty sky drops nothing; a click drops the bomb on a
+    // The drone button opens the drone view; a click on the empty sky drops nothing; a click drops the bomb on a
     // tank, which is counted; the view closes 3 s later
     [Fact]
     public void DroneStrikeTakesOutATank()

@@ -47,7 +47,7 @@ public class EnemyTests : GameTest
 
     static int Heard(string clip) { return Engine.Log.FindAll(l => l == "sound " + clip).Count; }
 
-    // J23: the tank drives at the player, stops once in range and fires at it 2 s later; a turret turns to the player
+    // The tank drives at the player, stops once in range and fires at it 2 s later; a turret turns to the player
     [Fact]
     public void EnemyTankChasesStopsAndFires()
     {
@@ -85,7 +85,7 @@ public class EnemyTests : GameTest
         Assert.Equal(3, Heard("far"));
     }
 
-    // J24: an enemy shell on the player costs 10 health, bursts at the player and is gone
+    // An enemy shell on the player costs 10 health, bursts at the player and is gone
     [Fact]
     public void EnemyShellCostsTenHealth()
     {
@@ -100,7 +100,7 @@ public class EnemyTests : GameTest
         Assert.Equal(0, Count("smallExplosion"));
     }
 
-    // J25: a machine gun within 35 turns to the player and fires; every 14th bullet costs 2; beyond 35 it stops
+    // A machine gun within 35 turns to the player and fires; every 14th bullet costs 2; beyond 35 it stops
     [Fact]
     public void MachineGunAimsFiresAndWearsThePlayer()
     {
@@ -125,7 +125,7 @@ public class EnemyTests : GameTest
         Assert.Null(GameObject.Find("bullet(Clone)"));
     }
 
-    // J26: an enemy rocket costs 10 health, hides its model and bursts; on terrain it only bursts, for 3 s
+    // An enemy rocket costs 10 health, hides its model and bursts; on terrain it only bursts, for 3 s
     [Fact]
     public void EnemyRocketHitsPlayerAndTerrain()
     {

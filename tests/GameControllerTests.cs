@@ -32,7 +32,7 @@ public class GameControllerTests : GameTest
 
     static int Loads(string scene) { return Engine.Log.Count(l => l == "load " + scene); }
 
-    // J30 HUD and pause: health bar, enemies left lowered by "enemykill" (two kills in a frame count two), resume / restart / main menu
+    // HUD and pause: health bar, enemies left lowered by "enemykill" (two kills in a frame count two), resume / restart / main menu
     [Fact]
     public void HudCountsKillsAndThePauseMenuWorks()
     {
@@ -69,7 +69,7 @@ public class GameControllerTests : GameTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J30 game over: restart clicks sound only with "Sound Status" "True"; main menu
+    // Game over: restart clicks sound only with "Sound Status" "True"; main menu
     [Fact]
     public void GameOverButtonsAndTheirClickFollowTheSoundSetting()
     {
@@ -100,7 +100,7 @@ public class GameControllerTests : GameTest
         Assert.Equal(0, Application.loadedLevel);
     }
 
-    // J30 level clear: the count at 0 shows the clear screen, saves "level2" by scene name; Next loads the next
+    // Level clear: the count at 0 shows the clear screen, saves "level2" by scene name; Next loads the next
     [Fact]
     public void ClearingTheLevelSavesItAndNextLoadsTheNextScene()
     {

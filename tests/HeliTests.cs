@@ -3,7 +3,7 @@ using Xunit;
 
 public class HeliTests : GameTest
 {
-    // J27: the helicopter arrives (no faster than its top speed), drops four troops through HeliScriptInvoke, leaves, then hides; rotors turn
+    // The helicopter arrives (no faster than its top speed), drops four troops through HeliScriptInvoke, leaves, then hides; rotors turn
     [Fact]
     public void HelicopterPassDropsFourTroops()
     {

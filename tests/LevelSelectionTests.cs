@@ -22,7 +22,7 @@ public class LevelSelectionTests : GameTest
         Engine.Frame();
     }
 
-    // J8: a pick sets its "levelN_On" and loads "level 1"; Escape goes to scene 0
+    // A pick sets its "levelN_On" and loads "level 1"; Escape goes to scene 0
     [Fact]
     public void APickLoadsTheLevelAndEscapeGoesBack()
     {

@@ -51,7 +51,7 @@ public class LevelTests : GameTest
         return t;
     }
 
-    // J9 the picked level's targets: tanks, soldiers, machine guns still to destroy
+    // The picked level's targets: tanks, soldiers, machine guns still to destroy
     [Fact]
     public void HudShowsWhatIsLeftToDestroy()
     {
@@ -65,7 +65,7 @@ public class LevelTests : GameTest
         Assert.Equal("3,1,0", Texts("style19"));
     }
 
-    // J10 pause stops time; resume, level selection and main menu from the pause menu
+    // Pause stops time; resume, level selection and main menu from the pause menu
     [Fact]
     public void PauseMenuResumesOrLeaves()
     {
@@ -87,7 +87,7 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J11 targets met: level saved, clear screen with the counts, leaderboard, Next sets the next targets
+    // Targets met: level saved, clear screen with the counts, leaderboard, Next sets the next targets
     [Fact]
     public void LevelClearSavesAndNextGoesOn()
     {
@@ -111,7 +111,7 @@ public class LevelTests : GameTest
         Assert.Equal("5,0,0", Texts("style19"));
     }
 
-    // J12 player destroyed: game-over screen, then level selection or main menu
+    // Player destroyed: game-over screen, then level selection or main menu
     [Fact]
     public void GameOverScreenLeadsOut()
     {
@@ -131,7 +131,7 @@ public class LevelTests : GameTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J13 level 1 starts wave 0; Next after the clear switches wave 0 off and wave 1 on
+    // Level 1 starts wave 0; Next after the clear switches wave 0 off and wave 1 on
     [Fact]
     public void ActiveTankSwitchesOnTheNamedWave()
     {
@@ -148,7 +148,7 @@ public class LevelTests : GameTest
         Assert.True(w[1].activeSelf);
     }
 
-    // J14 a cleared wave opens "Get ready for Level 2"; Continue goes on; the last wave ends with Restart
+    // A cleared wave opens "Get ready for Level 2"; Continue goes on; the last wave ends with Restart
     [Fact]
     public void WaveBoxesBetweenWavesAndAtTheEnd()
     {
@@ -178,7 +178,7 @@ public class LevelTests : GameTest
         Assert.Equal(2, Application.loadedLevel);
     }
 
-    // J15 EnemyActiveScript switches the next wave on 10 s after a clear, SwitchCameraTurret at once
+    // EnemyActiveScript switches the next wave on 10 s after a clear, SwitchCameraTurret at once
     [Fact]
     public void NextWaveTenSecondsLaterOrAtOnce()
     {

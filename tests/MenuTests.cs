@@ -36,7 +36,6 @@ public class MenuTests : GameTest
         Assert.Equal("levelselection", Application.loadedLevelName);
     }
 
-    // J2
     [Fact]
     public void ShareOpensTheShareUrl()
     {
@@ -46,7 +45,7 @@ public class MenuTests : GameTest
         Assert.Contains("sound click", Engine.Log);
     }
 
-    // J3: leaders posts the XP and shows the board through Leaderboard; the menu button shows it too
+    // leaders posts the XP and shows the board through Leaderboard; the menu button shows it too
     [Fact]
     public void LeaderboardPostsXpAndShowsTheBoard()
     {
@@ -65,7 +64,6 @@ public class MenuTests : GameTest
         Assert.Equal(2, Engine.Log.Count(l => l == "leaderboard XP: " + score[1]));
     }
 
-    // J4
     [Fact]
     public void CreditsShowUntilAKeyGoesDown()
     {
@@ -81,7 +79,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Drawn("style2"));
     }
 
-    // J5: the toggle keeps the three keys in step; Menu's and BackgroundSound's markers follow
+    // The toggle keeps the three keys in step; Menu's and BackgroundSound's markers follow
     [Fact]
     public void MusicToggleSwitchesTheSettingAndTheMarkers()
     {
@@ -103,7 +101,7 @@ public class MenuTests : GameTest
         Assert.NotNull(Drawn("style7"));
     }
 
-    // J6: the sound toggle drives "Sound Status", Menu.isSoundOff, the clicks and the rocket's shot
+    // The sound toggle drives "Sound Status", Menu.isSoundOff, the clicks and the rocket's shot
     [Fact]
     public void SoundToggleIsHonouredByClicksAndGameSounds()
     {
@@ -144,7 +142,6 @@ public class MenuTests : GameTest
         Assert.Contains("sound shot", Engine.Log);
     }
 
-    // J7
     [Fact]
     public void EscapeQuits()
     {

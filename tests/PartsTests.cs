@@ -5,7 +5,6 @@ using Xunit;
 
 public class PartsTests : GameTest
 {
-    // J22
     [Fact]
     public void GSavesNumberedScreenshots()
     {
@@ -22,7 +21,7 @@ public class PartsTests : GameTest
         foreach (string f in files) File.Delete(f);
     }
 
-    // J31: drag acts along the body's own axes; the anti-roll bar pushes the wheels apart by compression
+    // Drag acts along the body's own axes; the anti-roll bar pushes the wheels apart by compression
     [Fact]
     public void DragSlowsTheCarAndTheBarBalancesItsWheels()
     {
@@ -46,7 +45,6 @@ public class PartsTests : GameTest
         Assert.Equal(-2000f, right.suspensionForceInput, 0);
     }
 
-    // J32
     [Fact]
     public void TheRendererShowsWhileSomethingIsInsideTheTrigger()
     {

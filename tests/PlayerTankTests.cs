@@ -56,7 +56,7 @@ public class PlayerTankTests : GameTest
 
     static int Sounds(string clip) { return Engine.Log.Count(l => l == "sound " + clip); }
 
-    // J16 drive by the touch pad, or by keys in the editor; fuel drops while moving; OnEndGame stops the pads
+    // Drive by the touch pad, or by keys in the editor; fuel drops while moving; OnEndGame stops the pads
     [Fact]
     public void TankDrivesByPadOrKeysAndBurnsFuel()
     {
@@ -82,7 +82,7 @@ public class PlayerTankTests : GameTest
         Assert.False(f.moveTouchPad.enabled || f.rotateTouchPad.enabled);
     }
 
-    // J17 the fuel gauge follows the fuel and hides while the drone is active
+    // The fuel gauge follows the fuel and hides while the drone is active
     [Fact]
     public void FuelGaugeFollowsTheFuel()
     {
@@ -102,7 +102,7 @@ public class PlayerTankTests : GameTest
         Assert.DoesNotContain(Engine.Drawn, d => d.texture != null);
     }
 
-    // J18 fire button (touch, M in the editor) and "Rocket" button: rocket and flash, count from 40, sound by setting
+    // Fire button (touch, M in the editor) and "Rocket" button: rocket and flash, count from 40, sound by setting
     [Fact]
     public void RocketsFireAndCountDown()
     {
@@ -127,7 +127,7 @@ public class PlayerTankTests : GameTest
         Assert.NotNull(GameObject.Find("Shell(Clone)"));
     }
 
-    // J21 the camera button, placed by the screen size at the start, toggles the views; after the player's death the main camera is forced on
+    // The camera button, placed by the screen size at the start, toggles the views; after the player's death the main camera is forced on
     [Fact]
     public void SecondViewTogglesAndDeathForcesTheMainCamera()
     {

@@ -61,7 +61,7 @@ public class ShellTests : GameTest
         }
     }
 
-    // J19 cannon shell: tank, machine gun, pick-up and commando destroyed, counted, with XP; scenery only explodes it
+    // Cannon shell: tank, machine gun, pick-up and commando destroyed, counted, with XP; scenery only explodes it
     [Fact]
     public void CannonShellHitsCountAndGiveXp()
     {
@@ -86,7 +86,7 @@ public class ShellTests : GameTest
         Assert.True(man == null);
     }
 
-    // J20 rocket shell: sparks on scenery (a container shakes the phone), commandos killed and counted
+    // Rocket shell: sparks on scenery (a container shakes the phone), commandos killed and counted
     [Fact]
     public void EnvShellSparksOnSceneryAndKillsCommandos()
     {

@@ -40,7 +40,7 @@ public class SoldierTests : GameTest
 
     static Transform Point(float x, float y, float z) { return Make("point", null, null, new Vector3(x, y, z)).transform; }
 
-    // J28: a soldier walks in and flames; a paratrooper lands and fires a rocket every 10 s that hits; a heli soldier hands on
+    // A soldier walks in and flames; a paratrooper lands and fires a rocket every 10 s that hits; a heli soldier hands on
     [Fact]
     public void SoldiersWalkLandAndAttack()
     {

@@ -8,9 +8,6 @@ using UnityEngine;
 public class ActiveTank : MonoBehaviour {
 	public GameObject[] tankArray;
 	public GameControllerScript SPlayerRotation;
-	public ActiveTank ()
-	{}
-
 	public virtual void Start ()
 	{
 	

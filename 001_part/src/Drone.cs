@@ -81,7 +81,7 @@ using System;
 				
 					GunScript.isDroneView = false ;
 
-					gameObject.transform.gameObject.SetActive(false);
+					gameObject.SetActive(false);
 					SDroneMoving.gamePlayCamObj.SetActive(false);
 					SDroneMoving.defaultCam.SetActive(true);
 					isTime = false;
@@ -103,7 +103,7 @@ using System;
 					//the defined time begins at this point
 					isTime = true;
 					//the explosion effect is instantiated
-					GameObject go = (GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+					Instantiate(droneExplosion,hitPosition,transform.rotation);
 					//inactivate the enemy
 					hit.transform.gameObject.SetActive(false);
 					//increment hthe destroyed machine gun
@@ -112,14 +112,14 @@ using System;
 				else if(hit.collider.gameObject.tag == "Enemy1" || hit.collider.gameObject.tag == "Enemy2" || hit.collider.gameObject.tag == "Enemy3" || hit.collider.gameObject.tag == "Enemy4" || hit.collider.gameObject.tag == "Enemy5" || hit.collider.gameObject.tag == "Enemy6" || hit.collider.gameObject.tag == "Enemy7" || hit.collider.gameObject.tag == "Enemy8" || hit.collider.gameObject.tag == "Enemy9" || hit.collider.gameObject.tag == "Enemy10" || hit.collider.gameObject.tag == "Enemy11" || hit.collider.gameObject.tag == "Enemy12" )
 				{
 					isTime = true;
-					GameObject go = (GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+					Instantiate(droneExplosion,hitPosition,transform.rotation);
 					hit.transform.gameObject.SetActive(false);
 					GameControllerScript.tankDestroyedCount ++;
 				}
 				else if(hit.collider.gameObject.tag == "CannonNormal1" || hit.collider.gameObject.tag == "CannonNormal2" || hit.collider.gameObject.tag == "CannonNormal3" || hit.collider.gameObject.tag == "CannonNormal4" || hit.collider.gameObject.tag == "RocketLancher" || hit.collider.gameObject.tag == "OilTanker1" || hit.collider.gameObject.tag == "OilTanker2" || hit.collider.gameObject.tag == "OilTanker3" || hit.collider.gameObject.tag == "OilTanker4" || hit.collider.gameObject.tag == "OilTanker5" || hit.collider.gameObject.tag == "OilTanker6" || hit.collider.gameObject.tag == "OilTanker7" || hit.collider.gameObject.tag == "OilTanker8" || hit.collider.gameObject.tag == "OilTanker9" || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12")
 				{
 				 	isTime = true;
-					GameObject go = (GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+					Instantiate(droneExplosion,hitPosition,transform.rotation);
 					hit.transform.gameObject.SetActive(false);
 				}
 				else

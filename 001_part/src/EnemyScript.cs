@@ -8,14 +8,9 @@ public class EnemyScript : MonoBehaviour {
 	public Rigidbody bullet;
 	public Transform enemyTurretPosition;
 	public AudioClip bulletSound;
-	private float fireRate;
+	private float fireRate = 2;
 	private float nextFire;
 	private bool isStopTank;
-
-	public EnemyScript ()
-	{
-		fireRate = 2;
-	}
 
 	public virtual void Start ()
 	{

@@ -6,7 +6,7 @@ public class FuelBarScript : MonoBehaviour {
 	public Texture2D clockFG;
 	public float clockFGMaxWidth;
 	public float currentHealth ;
-	private object startTime;
+	private float startTime;
 	
 	
 	public FirstPersonControl scriptObject;

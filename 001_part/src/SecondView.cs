@@ -33,10 +33,9 @@ public class SecondView : MonoBehaviour {
 	}	
 	public virtual void OnGUI ()
 	{
-		bool i = true;
 		// While the static flag is set, the main camera is forced on every pass, but counter and
 		// the second view are left as they are.
-		if (cameraChangeDeath == i) {
+		if (cameraChangeDeath) {
 						mainCamra.SetActive (true);
 		}
 

@@ -112,20 +112,20 @@ public class StairSoldierAI : MonoBehaviour
 
     public void Attack()
     {
-        GameObject regen = null;
+        GameObject flameObject = null;
         // These death clip names differ from those SoldierAI checks.
         if (!model.GetComponent<Animation>().IsPlaying(attackAnim.name)
             && !model.GetComponent<Animation>().IsPlaying("Daying_on_back")
             && !model.GetComponent<Animation>().IsPlaying("Daying_lying")
             && !model.GetComponent<Animation>().IsPlaying("Daying_squat"))
         {
-            regen = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
+            flameObject = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
         }
         
         model.GetComponent<Animation>()[attackAnim.name].layer = 1;
         model.GetComponent<Animation>().Play(attackAnim.name);
         // The flame lives 0.07 seconds.
-        Destroy(regen, 0.07f);
+        Destroy(flameObject, 0.07f);
         this.GetComponent<Animation>().CrossFade(idleAnim.name, 0.2f);
         model.GetComponent<Animation>().Stop(idleAnim.name);
         Vector3 direction = checkHitByEnemy.transform.position - this.transform.position;

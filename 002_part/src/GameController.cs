@@ -233,11 +233,11 @@ public class GameController : MonoBehaviour
 		{
 			if(playerHealth == 100)
 			{
-				newBarWidth = (((float)currentHealth / 99) * btnHealthWidth) / 1.23f;
+				newBarWidth = ((currentHealth / 99) * btnHealthWidth) / 1.23f;
 			}else
 			{
 				currentHealth = playerHealth;
-				newBarWidth = (((float)currentHealth / 99) * btnHealthWidth) / 1.23f;
+				newBarWidth = ((currentHealth / 99) * btnHealthWidth) / 1.23f;
 			}
 			
 			
