@@ -588,8 +588,7 @@ public class GameControllerScript : MonoBehaviour
 
     public void GetPreferencesData()
     {
-        int tempupdatedXPPoint = PlayerPrefs.GetInt("XPPoint");
-        int xpUpdate = tempupdatedXPPoint + xpPoint;
+        int xpUpdate = PlayerPrefs.GetInt("XPPoint") + xpPoint;
         PlayerPrefs.SetInt("XPPoint", xpUpdate);
         xpUpdate = PlayerPrefs.GetInt("XPPoint");
         isGameOver = false;

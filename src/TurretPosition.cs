@@ -142,10 +142,9 @@ public class TurretPosition:MonoBehaviour {
 			// force here, so its prefab must move itself.
 			if(GameControllerScript.cannonRocket!=0){
 				GameControllerScript.cannonRocket-=1;
-				Transform rocketBullet=null;
 
 					//Instantiate
-						 rocketBullet = (Transform)Instantiate(bullet, this.transform.position, this.transform.rotation);
+						 Instantiate(bullet, this.transform.position, this.transform.rotation);
 					
 					//Tank Cannon gun Firing
 						Vector3 TurretParticlePosition=GameObject.Find("TurretParticlePos").transform.position;
